@@ -422,11 +422,10 @@ namespace RFID
                 return;
             }
 
-            // This runs before the caption check, so it happens on both the Connect and the
-            // Disconnect path and its result is ignored.
-            DemoPublic.UhfReaderDisconnect(ref DemoPublic.hCom, 0);
             if (BtConnect.Text == "Connect")
             {
+                // A handle left open is released before connecting; its result is ignored.
+                DemoPublic.UhfReaderDisconnect(ref DemoPublic.hCom, 0);
                 sLbCom.Text = DemoPublic.sPort;
                 sLbBaud.Text = DemoPublic.Baud.ToString();
 
