@@ -1422,11 +1422,11 @@ namespace RFID
             //二字节压缩地址
             if (iTemp > 127)
             {
-                // Addresses above 127 take two bytes. The first holds bit 7 and up, with 0x80 set
-                // as a marker, and the second holds the low eight bits. For 200 that gives 0x81
-                // and then 0xC8.
+                // Addresses above 127 take two bytes (EBV). The first holds bit 7 and up, with 0x80
+                // set as a marker, and the second holds the low seven bits. For 200 that gives 0x81
+                // and then 0x48.
                 btAdrTemp[0] = (byte)((iTemp >> 7) | 0x80);
-                btAdrTemp[1] = (byte)iTemp;
+                btAdrTemp[1] = (byte)(iTemp & 0x7F);
                 lenout++;
             }
             else
@@ -1448,7 +1448,7 @@ namespace RFID
 
             if ((btAdrTemp[0] & 0x80) == 0x80)
             {
-                int iAdrComp = (btAdrTemp[0] & 0x7F) * 0x7F + btAdrTemp[1];
+                int iAdrComp = (btAdrTemp[0] & 0x7F) * 0x80 + btAdrTemp[1];
                 str_adr_comp += Convert.ToString(iAdrComp >> 12, 16);
                 str_adr_comp += Convert.ToString((iAdrComp >> 8) & 0x0F, 16);
                 str_adr_comp += Convert.ToString((iAdrComp >> 4) & 0x0F, 16);

@@ -23,7 +23,11 @@ namespace RFID.Tests
             string tags = Path.Combine(Path.GetTempPath(), "rfid-tags-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllLines(tags, epcs);
             Environment.SetEnvironmentVariable("UHF_TAGS", tags);
+            // What a new process starts with.
             DemoPublic.Rlm_version = "";
+            DemoPublic.TagNum = 0;
+            DemoPublic.ReadQFlg = DemoPublic.OptionFlg = DemoPublic.MutilWriteFlg = DemoPublic.NoUiiFlag = false;
+            DemoPublic.AccessFlg = DemoPublic.OldInventoryFlg = false;
             Dm = new Demo_main();
             Dm.Show();
             Pump();
