@@ -173,5 +173,37 @@ namespace RFID.Tests
                 Assert.Equal(IntPtr.Zero, DemoPublic.hCom);
             }
         }
+    
+        [Fact]
+        public void CommunicationSettingTakesChoicesAtOnceAndShowsThemWhenOpenedAgain()
+        {
+            using (Ui ui = new Ui(Epc1))
+            {
+                ui.SetCom.ComboxVersion.SelectedItem = "CJRM-2";
+                ui.SetCom.CbPort.SelectedIndex = 0;
+                ui.SetCom.CbBaud.SelectedItem = "57600";
+                Assert.Equal("CJRM-2", DemoPublic.Rlm_version);
+                Assert.Equal(SerialPortName(), DemoPublic.sPort);
+                Assert.Equal(57600, DemoPublic.Baud);
+                ui.SetCom.Close();
+                Ui.Click(ui.Dm, "TSM1_Click");
+                FmSetCom again = ui.SetCom;
+                Assert.True(again.Visible);
+                Assert.Equal(new object[] { "CJRM-2", SerialPortName(), "57600" },
+                    new[] { again.ComboxVersion.SelectedItem, again.CbPort.SelectedItem, again.CbBaud.SelectedItem });
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheProgramNameAndVersion()
+        {
+            using (Ui ui = new Ui())
+            {
+                Ui.Click(ui.Dm, "TSM6_Click");
+                FmAboutAndHelp about = Ui.Field<FmAboutAndHelp>(ui.Dm, "clidfm_AboutAndHelp");
+                Assert.True(about.Visible);
+                Assert.Contains("RFID Reader Demo  V1.0.0", Ui.Field<Label>(about, "LbName").Text);
+            }
+        }
     }
 }
