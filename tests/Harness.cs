@@ -17,10 +17,11 @@ namespace RFID.Tests
     public sealed class Ui : IDisposable
     {
         public readonly Demo_main Dm;
+        readonly string tags;
 
         public Ui(params string[] epcs)
         {
-            string tags = Path.Combine(Path.GetTempPath(), "rfid-tags-" + Guid.NewGuid().ToString("N") + ".txt");
+            tags = Path.Combine(Path.GetTempPath(), "rfid-tags-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllLines(tags, epcs);
             Environment.SetEnvironmentVariable("UHF_TAGS", tags);
             // What a new process starts with.
@@ -137,6 +138,7 @@ namespace RFID.Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             Dm.Dispose();
             Pump();
+            File.Delete(tags);
         }
     }
 }
