@@ -214,18 +214,19 @@ static int fail(u8 *err, u8 code)
     return 0;
 }
 
-/* Reads (data == NULL: checks only) or writes words; out receives what was read. */
+/* Reads words into out, or writes them from data (zeros when data is NULL: erase). */
 static int access_words(u8 *pwd, int bank, u8 *ptr, int cnt, u8 *lenUii, u8 *uii,
                         const u8 *data, u8 *out, u8 *err, int write)
 {
-    int size, addr = ebv(ptr);
+    int size, sec, addr = ebv(ptr);
     Tag *t = find_tag(lenUii, uii);
     u16 *m;
     if (!t) return fail(err, ERR_NO_TAG);
     m = bank_mem(t, bank, &size);
     if (!m || addr + cnt > size) return fail(err, ERR_OVERRUN);
+    sec = secured(t, pwd);
     for (int i = addr; i < addr + cnt; i++)
-        if ((write || bank == 0) && !allowed(t, area_of(bank, i), secured(t, pwd))) return fail(err, ERR_LOCKED);
+        if ((write || bank == 0) && !allowed(t, area_of(bank, i), sec)) return fail(err, ERR_LOCKED);
     for (int i = 0; i < cnt; i++)
     {
         if (write)
@@ -378,17 +379,14 @@ int UhfLockMem(void *hCom, u8 *uAccessPwd, u8 *uLockData, u8 *uLenUii, u8 *uUii,
     Tag *t;
     if (!is_open(hCom) || !(t = find_tag(uLenUii, uUii))) return fail(uErrorCode, ERR_NO_TAG);
     if (!secured(t, uAccessPwd)) return fail(uErrorCode, ERR_LOCKED);
+    u8 state[5];
     for (int a = 0; a < 5; a++)
     {
         int mask = (payload >> (18 - a * 2)) & 3, action = (payload >> (8 - a * 2)) & 3;
-        int state = (t->lock[a] & ~mask) | (action & mask);
-        if ((t->lock[a] & 1) && state != t->lock[a]) return fail(uErrorCode, ERR_LOCKED);
+        state[a] = (u8)((t->lock[a] & ~mask) | (action & mask));
+        if ((t->lock[a] & 1) && state[a] != t->lock[a]) return fail(uErrorCode, ERR_LOCKED);
     }
-    for (int a = 0; a < 5; a++)
-    {
-        int mask = (payload >> (18 - a * 2)) & 3, action = (payload >> (8 - a * 2)) & 3;
-        t->lock[a] = (u8)((t->lock[a] & ~mask) | (action & mask));
-    }
+    memcpy(t->lock, state, sizeof state);
     return 1;
 }
 

@@ -242,17 +242,18 @@ namespace RFID.Public
             byte[] btData = new byte[512];
             byte[] btErrorCode = new byte[1];
             byte btCnt = Convert.ToByte(DemoPublic.sCnt);
+            byte[] btPtr = AddressToEbv(DemoPublic.sAddress);
             CStringToChar(uii, btUii);
             bool ok;
             if (write)
             {
                 CStringToChar(DemoPublic.sData, btData);
-                ok = DemoPublic.UhfWriteData(DemoPublic.hCom, btPwd, DemoPublic.bBank, AddressToEbv(DemoPublic.sAddress),
+                ok = DemoPublic.UhfWriteData(DemoPublic.hCom, btPwd, DemoPublic.bBank, btPtr,
                     btCnt, btLen, btUii, btData, btErrorCode, DemoPublic.flag);
             }
             else
             {
-                ok = DemoPublic.UhfReadData(DemoPublic.hCom, btPwd, DemoPublic.bBank, AddressToEbv(DemoPublic.sAddress),
+                ok = DemoPublic.UhfReadData(DemoPublic.hCom, btPwd, DemoPublic.bBank, btPtr,
                     btCnt, btLen, btUii, btData, btErrorCode, DemoPublic.flag);
             }
             if (!ok && btErrorCode[0] == 0xFF)
