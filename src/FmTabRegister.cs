@@ -38,12 +38,12 @@ namespace RFID
             this.TbRegister.Name = "TbRegister";
             this.TbRegister.ReadOnly = true;
             this.TbRegister.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.TbRegister.Size = new System.Drawing.Size(319, 420);
+            this.TbRegister.Size = new System.Drawing.Size(319, 407);
             this.TbRegister.TabIndex = 0;
             // 
             // BtReadReg
             // 
-            this.BtReadReg.Location = new System.Drawing.Point(247, 430);
+            this.BtReadReg.Location = new System.Drawing.Point(247, 417);
             this.BtReadReg.Name = "BtReadReg";
             this.BtReadReg.Size = new System.Drawing.Size(75, 23);
             this.BtReadReg.TabIndex = 1;

@@ -202,7 +202,7 @@ namespace RFID.Tests
                 Ui.Click(ui.Dm, "TSM6_Click");
                 FmAboutAndHelp about = Ui.Field<FmAboutAndHelp>(ui.Dm, "clidfm_AboutAndHelp");
                 Assert.True(about.Visible);
-                Assert.Contains("RFID Reader Demo  V1.0.0", Ui.Field<Label>(about, "LbName").Text);
+                Assert.Equal("RFID Reader Demo  V1.0.0", Ui.Field<Label>(about, "LbName").Text);
             }
         }
     }
