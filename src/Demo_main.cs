@@ -225,6 +225,10 @@ namespace RFID
             //去掉图表背景
             g.FillRectangle(backb,rect);
             g.DrawString(Tab1.TabPages[e.Index].Text, f, brush, rect, sf);
+            backb.Dispose();
+            f.Dispose();
+            sf.Dispose();
+            brush.Dispose();
 
             //黑色
             if (rect2 != Rectangle.Empty)
@@ -233,6 +237,7 @@ namespace RFID
                 Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(rect2,
                     Color.Black, Color.Black, 45);
                 g.FillRectangle(b, rect2);
+                b.Dispose();
             }
 
         }
@@ -461,8 +466,8 @@ namespace RFID
                     {
                         // The range is built from integer and fraction parts. With the defaults
                         // from Form1_Load it reads "920.375-924.625MHz". The fraction is printed
-                        // as a plain integer, so a value of 5 would show as ".5", not ".005".
-                        sLbFre.Text = DemoPublic.sFreI + "." + DemoPublic.sFreD + "-" + DemoPublic.eFreI + "." + DemoPublic.eFreD + "MHz";
+                        // with three digits, so a value of 5 shows as ".005".
+                        sLbFre.Text = DemoPublic.sFreI + "." + DemoPublic.sFreD.ToString("000") + "-" + DemoPublic.eFreI + "." + DemoPublic.eFreD.ToString("000") + "MHz";
                         DemoPublic.ShowInfo(this, "Get Frequency Success");
                         clidfm_powerfre.ChangeFreMode(true);
                         DemoPublic.selected = false;

@@ -1332,6 +1332,7 @@ namespace RFID
                 else
                 {
                     MessageBox.Show("You must specify UII, and do not check without uii check box");
+                    return;
                 }
             }
 
@@ -1523,6 +1524,7 @@ namespace RFID
             {
                 TbLockData.Text = PublicFunction.CharToCString(DemoPublic.LockCode, 3);
             }
+            gen.Dispose();
         }
 
         //Begin to ACCESS Lock operation
@@ -1594,6 +1596,7 @@ namespace RFID
                 else
                 {
                     MessageBox.Show("You must specify UII, and do not check without uii check box");
+                    return;
                 }
             }
 
@@ -1640,7 +1643,7 @@ namespace RFID
 
             if (!DemoPublic.NoUiiFlag)
             {
-
+                DemoPublic.sTag = TbTag.Text;
                 if ((DemoPublic.flag & 0x01) == 0x01)
                 {
                     byte lenout;
@@ -1768,6 +1771,7 @@ namespace RFID
                 else
                 {
                     MessageBox.Show("You must specify UII, and do not check without uii check box");
+                    return;
                 }
             }
 
@@ -1804,7 +1808,7 @@ namespace RFID
 
             if (!DemoPublic.NoUiiFlag)
             {
-
+                DemoPublic.sTag = TbTag.Text;
                 if ((DemoPublic.flag & 0x01) == 0x01)
                 {
                     byte lenout;
@@ -1873,6 +1877,7 @@ namespace RFID
                 DemoPublic.ReadQFlg = true;
                 fmReadQ DMReadQ = new fmReadQ();
                 DMReadQ.ShowDialog();
+                DMReadQ.Dispose();
             }
             else
             {

@@ -35,7 +35,7 @@ namespace RFID
             {
                 TrbBaseFre.SetRange(0, 2400);
                 TbFreBase.Text = "50";
-                over = (DemoPublic.eFreI * 1000 + DemoPublic.sFreD - (DemoPublic.sFreI * 1000 + DemoPublic.sFreD)) / 50;
+                over = ((DemoPublic.sFreI - 840) * 1000 + DemoPublic.sFreD) / 50;
                 CbChannSpc.Items.Clear();
                 CbChannSpc.Items.Add("1");
                 CbChannSpc.Items.Add("2");
@@ -60,7 +60,7 @@ namespace RFID
             {
                 TrbBaseFre.SetRange(0, 960);
                 TbFreBase.Text = "125";
-                over = (DemoPublic.eFreI * 1000 + DemoPublic.sFreD - (DemoPublic.sFreI * 1000 + DemoPublic.sFreD)) / 125;
+                over = ((DemoPublic.sFreI - 840) * 1000 + DemoPublic.sFreD) / 125;
                 CbChannSpc.Items.Clear();
                 CbChannSpc.Items.Add("1");
                 CbChannSpc.Items.Add("2");
@@ -162,8 +162,8 @@ namespace RFID
             }
             if (PublicFunction.GetFrequency())
             {
-                DemoPublic.PublicDM.sLbFre.Text = DemoPublic.sFreI.ToString() + "." + DemoPublic.sFreD.ToString() + "-" +
-                    DemoPublic.eFreI.ToString() + "." + DemoPublic.eFreD.ToString() + "MHz";
+                DemoPublic.PublicDM.sLbFre.Text = DemoPublic.sFreI.ToString() + "." + DemoPublic.sFreD.ToString("000") + "-" +
+                    DemoPublic.eFreI.ToString() + "." + DemoPublic.eFreD.ToString("000") + "MHz";
                 // GetFrequency is expected to have refreshed the DemoPublic plan fields that
                 // ChangeFreMode(true) displays.
                 ChangeFreMode(true);
@@ -336,8 +336,8 @@ namespace RFID
 
                     TbChannSpc.Text = System.Convert.ToString(DemoPublic.FreSpc * 125);
                 }
-                TbBaseFre.Text = DemoPublic.sFreI.ToString() + "." + DemoPublic.sFreD.ToString();
-                TbEndFre.Text = DemoPublic.eFreI.ToString() + "." + DemoPublic.eFreD.ToString();
+                TbBaseFre.Text = DemoPublic.sFreI.ToString() + "." + DemoPublic.sFreD.ToString("000");
+                TbEndFre.Text = DemoPublic.eFreI.ToString() + "." + DemoPublic.eFreD.ToString("000");
                 TbChannNum.Text = DemoPublic.FreChannel.ToString();
                 CbChannSpc.SelectedIndex = DemoPublic.FreSpc - 1;
                 TbFreRang.Text = TbBaseFre.Text + "-" + TbEndFre.Text;
@@ -369,7 +369,7 @@ namespace RFID
                     if (DemoPublic.Power > 20)
                     {
                         TbBaseFre.Text = "920.625";
-                        TrbBaseFre.Value = 643;
+                        TrbBaseFre.Value = 645;
                         TbEndFre.Text = "924.375";
                         TbChannNum.Text = "16";
                         // Index 1 is multiplier 2, and 2 × 125 kHz gives the 250 shown.
@@ -403,7 +403,7 @@ namespace RFID
                     if (DemoPublic.Power > 20)
                     {
                         TbBaseFre.Text = "840.625";
-                        TrbBaseFre.Value = 3;
+                        TrbBaseFre.Value = 5;
                         TbEndFre.Text = "844.375";
                         TbChannNum.Text = "16";
                         CbChannSpc.SelectedIndex = 1;
@@ -448,7 +448,7 @@ namespace RFID
                         TbBaseFre.Text = "865.100";
                         // 502 steps × 50 kHz = 25100 kHz above 840 MHz, which is 865.100.
                         TrbBaseFre.Value = 502;
-                        TbEndFre.Text = "867.900";
+                        TbEndFre.Text = "867.700";
                         TbChannNum.Text = "14";
                         CbChannSpc.SelectedIndex = 3;
                         TbChannSpc.Text = "200";
@@ -465,7 +465,7 @@ namespace RFID
                     else
                     {
                         TbBaseFre.Text = "865.700";
-                        TrbBaseFre.Value = 1;
+                        TrbBaseFre.Value = 514;
                         TbEndFre.Text = "867.500";
                         TbChannNum.Text = "4";
                         CbChannSpc.SelectedIndex = 11;
@@ -675,8 +675,8 @@ namespace RFID
                 // 840.875-845.625.
                 int t = i + (over + d) / 1000;
                 int s = over + d - (over + d) / 1000 * 1000;
-                TbBaseFre.Text = i.ToString() + "." + d.ToString();
-                TbEndFre.Text = t.ToString() + "." + s.ToString();
+                TbBaseFre.Text = i.ToString() + "." + d.ToString("000");
+                TbEndFre.Text = t.ToString() + "." + s.ToString("000");
                 TbFreRang.Text = TbBaseFre.Text + "-" + TbEndFre.Text;
                 pfFreMode = (byte)CbFreMode.SelectedIndex;
                 pfFreBase = (byte)CbFreBase.SelectedIndex;

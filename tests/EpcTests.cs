@@ -202,6 +202,9 @@ namespace RFID.Tests
                 // An access password first, so that the locked UII needs it.
                 Ui.Set(ui.Epc, "CKMutilWrite", true);
                 Access(ui, "BtWrite_Click", Uii1, 0, "2", "2", "11112222");
+                // A longer UII used before does not carry over into the Lock.
+                Access(ui, "BtRead_Click", Uii2 + "0000", 3, "0", "1");
+                Ui.Set(ui.Epc, "TbTag", Uii1);
                 Ui.Set(ui.Epc, "TbAccessPwd", "11112222");
                 Ui.Click(ui.Epc, "BtLock_Click");
                 Assert.StartsWith("Lock Success", ui.Info);
@@ -244,6 +247,7 @@ namespace RFID.Tests
         {
             using (Ui ui = Page(Epc1))
             {
+                Access(ui, "BtRead_Click", Uii2 + "0000", 3, "0", "1");
                 Ui.Set(ui.Epc, "TbTag", Uii2);
                 Ui.Set(ui.Epc, "TbKillPwd", "87654321");
                 Ui.Click(ui.Epc, "BtKill_Click");
@@ -289,10 +293,21 @@ namespace RFID.Tests
             using (Ui ui = Page(Epc2))
             {
                 Ui.Set(ui.Epc, "CkNoUii", true);
+                // Erase, Lock and Kill take Without UII only on CJRM-2 and CJRM-3.
+                Ui.Set(ui.Epc, "TbLockData", "00CC23");
+                Ui.Set(ui.Epc, "TbAccessPwd", "00000000");
+                Ui.Set(ui.Epc, "TbKillPwd", "00000000");
+                foreach (string refused in new[] { "BtLock_Click", "BtKill_Click", "BtEars_Click" })
+                {
+                    Assert.Equal(new[] { "You must specify UII, and do not check without uii check box" },
+                        Ui.Modal(() => Access(ui, refused, "", 3, "1", "1")));
+                }
+                Assert.Empty(ui.Rows());
+                ui.SetCom.ComboxVersion.SelectedItem = "CJRM-2";
                 Ui.Set(ui.Epc, "CkLoopWrite", false);
                 Access(ui, "BtWrite_Click", "", 3, "1", "1", "4321");
                 Assert.Equal(new[] { "Write", Uii2, "1", "0x03", "1", "1", "4321", "" }, Row(ui, "Write"));
-                Ui.Modal(() => Access(ui, "BtEars_Click", "", 3, "1", "1"));
+                Access(ui, "BtEars_Click", "", 3, "1", "1");
                 Assert.Equal(new[] { "Erase", Uii2, "1", "0x03", "0x01", "2", "", "" }, Row(ui, "Erase"));
             }
         }

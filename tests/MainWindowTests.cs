@@ -26,7 +26,9 @@ namespace RFID.Tests
                 TabControl tab = Ui.Field<TabControl>(dm, "Tab1");
                 FmSetCom setCom = Application.OpenForms.OfType<FmSetCom>().Single();
                 shown = tab.TabPages.Count == 1 && tab.TabPages[0].Controls[0] is FmTabPowerFre
-                    && tab.TabPages[0].Controls[0].Visible && setCom.Visible && setCom.TopMost;
+                    && tab.TabPages[0].Controls[0].Visible && setCom.Visible && setCom.TopMost
+                    // The track bar stands at the stored start, 920.375 MHz: 643 steps of 125 kHz above 840.
+                    && ((FmTabPowerFre)tab.TabPages[0].Controls[0]).TrbBaseFre.Value == 643;
                 dm.Close();
             };
             timer.Start();

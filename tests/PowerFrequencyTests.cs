@@ -104,6 +104,17 @@ namespace RFID.Tests
                 Assert.Equal(1, page.CbFreBase.SelectedIndex);
                 Assert.Equal("920.125-924.875", Range(page));
                 Assert.Equal("20", page.TbChannNum.Text);
+
+                // A kHz remainder below 100 keeps its three digits.
+                page.CbFreBase.SelectedIndex = 0;
+                page.TrbBaseFre.Value = 1;
+                page.TbChannNum.Text = "1";
+                Ui.Click(page, "TrbBaseFre_Scroll");
+                Assert.Equal("840.050-840.050", Range(page));
+                Ui.Click(page, "BtSetFre_Click");
+                Ui.Click(page, "BtReadFre_Click");
+                Assert.Equal("840.050-840.050", Range(page));
+                Assert.Equal("840.050-840.050MHz", ui.Dm.sLbFre.Text);
             }
         }
     }
