@@ -451,9 +451,7 @@ namespace RFID
                         // Only the low 7 bits are the power value. For example, Power 0x9E (158) &
                         // 0x7F gives 30, shown as "30dBm".
                         sLbPower.Text = (DemoPublic.Power & 0x7f) + "dBm";
-                        int temp = (DemoPublic.Power & 0x7f);
-                        temp.ToString();
-                        clidfm_powerfre.CbPower.Text = ((DemoPublic.Power & 0x7f)).ToString();
+                        clidfm_powerfre.CbPower.Text = (DemoPublic.Power & 0x7f).ToString();
                         DemoPublic.ShowInfo(this, "Get Power Success");
                     }
                     else
