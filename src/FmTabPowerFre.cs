@@ -27,10 +27,10 @@ namespace RFID
             EnableCheck = false;
             // Changing the index raises CbFreMode_SelectedIndexChanged, which loads the preset for
             // that mode. The lines below then overwrite it with the stored values.
-            CbFreMode.SelectedIndex = (int)DemoPublic.FreMode;
+            CbFreMode.SelectedIndex = DemoPublic.FreMode;
             TbFreRang.Text = DemoPublic.sFreI.ToString() + "." + DemoPublic.sFreD.ToString() + "-" +
                 DemoPublic.eFreI.ToString() + "." + DemoPublic.eFreD.ToString();
-            CbFreBase.SelectedIndex = (int)DemoPublic.FreBase;
+            CbFreBase.SelectedIndex = DemoPublic.FreBase;
             if (DemoPublic.FreBase == 0)
             {
                 TrbBaseFre.SetRange(0, 2400);
@@ -79,7 +79,7 @@ namespace RFID
             // The list holds the multipliers 1 to 16 at the 50 kHz base and 1 to 6 at the 125 kHz
             // base. FreSpc must fall in that range for the current base.
             CbChannSpc.SelectedIndex = DemoPublic.FreSpc - 1;
-            CbFreHop.SelectedIndex = (int)DemoPublic.FreHop;
+            CbFreHop.SelectedIndex = DemoPublic.FreHop;
 
             // Only mode 4, user-defined, unlocks the plan controls. Modes 0 to 3 are fixed
             // presets.
@@ -138,7 +138,6 @@ namespace RFID
             // CbPower lists 10 to 30 in order, so the index plus 10 is the power in dBm. Example:
             // index 10 is 20 dBm.
             Power = (byte)(CbPower.SelectedIndex + 10);
-            DemoPublic.HexSingleByeToString((byte)(Power | 0x80));
             if (PublicFunction.SetPower(Power))
             {
                 DemoPublic.ShowInfo(DemoPublic.PublicDM, "Set Power Success");
@@ -292,8 +291,8 @@ namespace RFID
             {
                 // The mode is set first because it re-enters this method with false and fills the
                 // preset. The lines below then replace it with the values that were read.
-                CbFreMode.SelectedIndex = (int)DemoPublic.FreMode;
-                CbFreBase.SelectedIndex = (int)DemoPublic.FreBase;
+                CbFreMode.SelectedIndex = DemoPublic.FreMode;
+                CbFreBase.SelectedIndex = DemoPublic.FreBase;
                 if (DemoPublic.FreBase == 0)
                 {
                     TrbBaseFre.SetRange(0, 2400);
@@ -341,7 +340,7 @@ namespace RFID
                 TbChannNum.Text = DemoPublic.FreChannel.ToString();
                 CbChannSpc.SelectedIndex = DemoPublic.FreSpc - 1;
                 TbFreRang.Text = TbBaseFre.Text + "-" + TbEndFre.Text;
-                CbFreHop.SelectedIndex = (int)DemoPublic.FreHop;
+                CbFreHop.SelectedIndex = DemoPublic.FreHop;
 
                 if (DemoPublic.FreMode == 4)
                 {
@@ -386,7 +385,7 @@ namespace RFID
                         TbChannSpc.Text = "250";
                     }
                     TbFreRang.Text = TbBaseFre.Text + "-" + TbEndFre.Text;
-                    CbFreHop.SelectedIndex = (int)DemoPublic.FreHop;
+                    CbFreHop.SelectedIndex = DemoPublic.FreHop;
                 }
                 else if (CbFreMode.SelectedIndex == 1)
                 {
@@ -419,7 +418,7 @@ namespace RFID
                         TbChannSpc.Text = "250";
                     }
                     TbFreRang.Text = TbBaseFre.Text + "-" + TbEndFre.Text;
-                    CbFreHop.SelectedIndex = (int)DemoPublic.FreHop;
+                    CbFreHop.SelectedIndex = DemoPublic.FreHop;
                 }
                 else if (CbFreMode.SelectedIndex == 2)
                 {
@@ -472,7 +471,7 @@ namespace RFID
                         TbChannSpc.Text = "600";
                     }
                     TbFreRang.Text = TbBaseFre.Text + "-" + TbEndFre.Text;
-                    CbFreHop.SelectedIndex = (int)DemoPublic.FreHop;
+                    CbFreHop.SelectedIndex = DemoPublic.FreHop;
                 }
                 else if (CbFreMode.SelectedIndex == 3)
                 {
@@ -504,7 +503,7 @@ namespace RFID
                     CbChannSpc.SelectedIndex = 1;
                     TbChannSpc.Text = "100";
                     TbFreRang.Text = TbBaseFre.Text + "-" + TbEndFre.Text;
-                    CbFreHop.SelectedIndex = (int)DemoPublic.FreHop;
+                    CbFreHop.SelectedIndex = DemoPublic.FreHop;
                 }
                 else
                 {
@@ -541,7 +540,7 @@ namespace RFID
                     TbBaseFre.Text = "840";
                     TrbBaseFre.Value = 0;
                     TbFreRang.Text = TbBaseFre.Text + "-" + TbEndFre.Text;
-                    CbFreHop.SelectedIndex = (int)DemoPublic.FreHop;
+                    CbFreHop.SelectedIndex = DemoPublic.FreHop;
                     // EnableCheck must be set before CheckFreValue, or the call returns at once
                     // and the pf fields are never filled.
                     CbChannSpc.Enabled = true;
