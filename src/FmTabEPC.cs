@@ -8,7 +8,7 @@ using System.Threading;
 namespace RFID
 {
     /// <summary>
-    /// Summary description for FmTab_EPC.
+    /// The EPC Operation page.
     /// </summary>
     public class FmTabEPC : System.Windows.Forms.Form
     {
@@ -1401,14 +1401,12 @@ namespace RFID
             byte[] btErrorCode = new byte[1];
 
 
-            int iTemp;
+            int iAdr;
             DemoPublic.sTag = TbTag.Text;
             DemoPublic.sAddress = TbAddress.Text;
             DemoPublic.sCnt = TbLen.Text;
             DemoPublic.bBank = (byte)this.CbBank.SelectedIndex;
 
-            byte lenout;
-            lenout = (byte)(DemoPublic.sTag.Length / 2);
             // The UII text is converted to bytes even when Without UII is ticked.
             PublicFunction.CStringToChar(TbTag.Text, btUiiBuffer);
             if (DemoPublic.AccessFlg)
@@ -1418,34 +1416,33 @@ namespace RFID
             }
 
             // Convert.ToUInt16 throws OverflowException for an address above 65535.
-            iTemp = Convert.ToUInt16(this.TbAddress.Text);
+            iAdr = Convert.ToUInt16(this.TbAddress.Text);
 
             //二字节压缩地址
-            if (iTemp > 127)
+            if (iAdr > 127)
             {
                 // Addresses above 127 take two bytes (EBV). The first holds bit 7 and up, with 0x80
                 // set as a marker, and the second holds the low seven bits. For 200 that gives 0x81
                 // and then 0x48.
-                btAdrTemp[0] = (byte)((iTemp >> 7) | 0x80);
-                btAdrTemp[1] = (byte)(iTemp & 0x7F);
-                lenout++;
+                btAdrTemp[0] = (byte)((iAdr >> 7) | 0x80);
+                btAdrTemp[1] = (byte)(iAdr & 0x7F);
             }
             else
             {
                 // Addresses 0 to 127 fit in one byte with bit 7 clear. The display code below uses
                 // that bit to tell the two forms apart.
-                btAdrTemp[0] = (byte)iTemp;
+                btAdrTemp[0] = (byte)iAdr;
             }
             // Len is in words and must be at most 255. Convert.ToByte throws OverflowException
             // above that.
             bLen = Convert.ToByte(this.TbLen.Text);
 
-            string str_adr;
+            string str_bank;
             string str_adr_comp;
-            str_adr = "0x";
+            str_bank = "0x";
             str_adr_comp = "0x";
             btMembank[0] = (byte)this.CbBank.SelectedIndex;
-            str_adr += PublicFunction.CharToCString(btMembank, 1);
+            str_bank += PublicFunction.CharToCString(btMembank, 1);
 
             if ((btAdrTemp[0] & 0x80) == 0x80)
             {
@@ -1465,30 +1462,12 @@ namespace RFID
 
             if (!DemoPublic.NoUiiFlag)
             {
-                if ((DemoPublic.flag & 0x01) == 0x01)
-                {
-                    lenout = (byte)(lenout + (byte)11);
-                    string str = "";
-                    for (int i = 0; i < DemoPublic.sTag.Length / 2; i++)
-                    {
-                        str = str + " " + DemoPublic.sTag.Substring(i * 2, 2);
-                    }
-                }
-                else
-                {
-                    lenout = (byte)(lenout + (byte)9);
-                    string str = "";
-                    for (int i = 0; i < DemoPublic.sTag.Length / 2; i++)
-                    {
-                        str = str + " " + DemoPublic.sTag.Substring(i * 2, 2);
-                    }
-                }
                 // With a UII the tag is selected by its identifier. EraseDataSingle below is used
                 // when Without UII is ticked.
                 if (PublicFunction.EraseData(btPwdBuffer, btMembank[0], btAdrTemp, bLen, btUiiBuffer, btErrorCode))
                 {
                     // The length column shows bytes, so Len 4 words appears as 8.
-                    DemoPublic.ShowLv(0, "Erase", TbTag.Text, "1", str_adr, str_adr_comp, Convert.ToString((bLen) * 2, 10), "", "");
+                    DemoPublic.ShowLv(0, "Erase", TbTag.Text, "1", str_bank, str_adr_comp, Convert.ToString((bLen) * 2, 10), "", "");
                 }
                 else
                 {
@@ -1496,7 +1475,7 @@ namespace RFID
                     // carrying DemoPublic.sError.
                     if (btErrorCode[0] != 0xFF)
                     {
-                        DemoPublic.ShowLv(0, "Erase", TbTag.Text, "1", str_adr, str_adr_comp, Convert.ToString((bLen) * 2, 10), "", DemoPublic.sError);
+                        DemoPublic.ShowLv(0, "Erase", TbTag.Text, "1", str_bank, str_adr_comp, Convert.ToString((bLen) * 2, 10), "", DemoPublic.sError);
                     }
                 }
             }
@@ -1504,11 +1483,11 @@ namespace RFID
             {
                 if (PublicFunction.EraseDataSingle(btPwdBuffer, btMembank[0], btAdrTemp, bLen, btUiiBuffer, btErrorCode))
                 {
-                    DemoPublic.ShowLv(0, "Erase", DemoPublic.sTag, "1", str_adr, str_adr_comp, Convert.ToString((bLen) * 2, 10), "", "");
+                    DemoPublic.ShowLv(0, "Erase", DemoPublic.sTag, "1", str_bank, str_adr_comp, Convert.ToString((bLen) * 2, 10), "", "");
                 }
                 else if (btErrorCode[0] != 0xFF)
                 {
-                    DemoPublic.ShowLv(0, "Erase", "", "1", str_adr, str_adr_comp, Convert.ToString((bLen) * 2, 10), "", DemoPublic.sError);
+                    DemoPublic.ShowLv(0, "Erase", "", "1", str_bank, str_adr_comp, Convert.ToString((bLen) * 2, 10), "", DemoPublic.sError);
                 }
             }
         }
@@ -1644,27 +1623,6 @@ namespace RFID
             if (!DemoPublic.NoUiiFlag)
             {
                 DemoPublic.sTag = TbTag.Text;
-                if ((DemoPublic.flag & 0x01) == 0x01)
-                {
-                    byte lenout;
-                    lenout = (byte)(DemoPublic.sTag.Length / 2);
-                    string str = "";
-                    for (int i = 0; i < (DemoPublic.sTag.Length / 2); i++)
-                    {
-                        str = str + " " + this.TbTag.Text.Substring(i * 2, 2);
-                    }
-
-                }
-                else
-                {
-                    byte lenout;
-                    lenout = (byte)(DemoPublic.sTag.Length / 2);
-                    string str = "";
-                    for (int i = 0; i < (DemoPublic.sTag.Length / 2); i++)
-                    {
-                        str = str + " " + this.TbTag.Text.Substring(i * 2, 2);
-                    }
-                }
                 if (PublicFunction.LockMem(btPwdBuffer, DemoPublic.LockCode, btUiiBuffer, btErrorCode))
                 {
                     DemoPublic.ShowLv(0, "Lock", this.TbTag.Text, "1", "", "", "", "", "");
@@ -1809,27 +1767,6 @@ namespace RFID
             if (!DemoPublic.NoUiiFlag)
             {
                 DemoPublic.sTag = TbTag.Text;
-                if ((DemoPublic.flag & 0x01) == 0x01)
-                {
-                    byte lenout;
-                    lenout = (byte)(DemoPublic.sTag.Length / 2);
-                    string str = "";
-                    for (int i = 0; i < (DemoPublic.sTag.Length / 2); i++)
-                    {
-                        str = str + " " + this.TbTag.Text.Substring(i * 2, 2);
-                    }
-
-                }
-                else
-                {
-                    byte lenout;
-                    lenout = (byte)(DemoPublic.sTag.Length / 2);
-                    string str = "";
-                    for (int i = 0; i < (DemoPublic.sTag.Length / 2); i++)
-                    {
-                        str = str + " " + this.TbTag.Text.Substring(i * 2, 2);
-                    }
-                }
 
                 if (PublicFunction.KillTag(btPwdBuffer, btUiiBuffer, btErrorCode))
                 {
