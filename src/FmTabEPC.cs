@@ -1622,7 +1622,6 @@ namespace RFID
 
             if (!DemoPublic.NoUiiFlag)
             {
-                DemoPublic.sTag = TbTag.Text;
                 if (PublicFunction.LockMem(btPwdBuffer, DemoPublic.LockCode, btUiiBuffer, btErrorCode))
                 {
                     DemoPublic.ShowLv(0, "Lock", this.TbTag.Text, "1", "", "", "", "", "");
@@ -1766,8 +1765,6 @@ namespace RFID
 
             if (!DemoPublic.NoUiiFlag)
             {
-                DemoPublic.sTag = TbTag.Text;
-
                 if (PublicFunction.KillTag(btPwdBuffer, btUiiBuffer, btErrorCode))
                 {
                     DemoPublic.ShowLv(0, "Kill", this.TbTag.Text, "1", "", "", "", "", "");
